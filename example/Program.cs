@@ -55,7 +55,7 @@ public static class Program
             }
             toggle.isOn = !toggle.isOn;
             var options = Singleton<GameplayManager>.Instance;
-            Console.WriteLine($"Options: grid {options.gridVisible}, help {options.helpVisible}, rolling {options.rollingBall}, timer {options.timerGame}, difficulty {options.difficulty}, side {options.colorSide}; volume {AudioListener.volume}");
+            Console.WriteLine($"Options: grid {options.gridVisible}, help {options.helpVisible}, rolling {options.rollingBall}, timer {options.timerGame}, difficulty {options.difficulty}, side {options.colorSide}; volume {sound.transform.FindChild("Sound").GetComponent<AudioSource>().volume}");
         }
     }
 

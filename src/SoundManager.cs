@@ -27,6 +27,7 @@ public class SoundManager : SingletonPrefab<SoundManager>
         // 500 distances have no effect because NewAudioSource sets spatialBlend to 0.
         m_audioSourceMain = NewAudioSource(gameObject, "Sound", 500, 500, 1, null, false, false, false, false);
         m_audioSourceMain.enabled = true;
+        UpdateSoundStats();
     }
 
     //Метод проигывает звук на шах
@@ -68,9 +69,8 @@ public class SoundManager : SingletonPrefab<SoundManager>
     //Метода для обновления статуса звука
     public void UpdateSoundStats()
     {
-        // AudioListener.volume is global, so turning sound off also silences music and every other
-        // source.
-        AudioListener.volume = PlayerPrefsX.GetBool("soundOn", true) ? 1 : 0;
+        // Only the effects' source: the music keeps its own setting.
+        m_audioSourceMain.volume = PlayerPrefsX.GetBool("soundOn", true) ? 1 : 0;
     }
 
     //Инициализации звук, кторые будут проигываться с данным GameObject

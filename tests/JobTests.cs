@@ -95,7 +95,9 @@ public class JobTests : SceneTest
     public void EachSoundPlaysItsOwnClipThroughTheSoundSource()
     {
         var manager = MakeSoundManager();
+        PlayerPrefsX.SetBool("soundOn", false);
         Load();
+        Assert.Equal(0, manager.transform.FindChild("Sound").GetComponent<AudioSource>().volume);
         manager.PlayCheckSound();
         manager.PlayClickMenuSound();
         manager.PlayEatenCheesSound();
@@ -113,16 +115,17 @@ public class JobTests : SceneTest
     [Fact]
     public void SoundToggleRestoresTheSavedChoiceThenSavesTheNewOne()
     {
-        MakeSoundManager();
+        var manager = MakeSoundManager();
         var toggle = MakeToggle<SoundUpdater>("Sound toggle");
         PlayerPrefsX.SetBool("soundOn", false);
         Load();
+        var source = manager.transform.FindChild("Sound").GetComponent<AudioSource>();
         Assert.False(toggle.isOn);
-        Assert.Equal(0, AudioListener.volume);
+        Assert.Equal(0, source.volume);
         Assert.Empty(Lines());
         toggle.isOn = true;
         Assert.True(PlayerPrefsX.GetBool("soundOn", false));
-        Assert.Equal(1, AudioListener.volume);
+        Assert.Equal(1, source.volume);
         Assert.Equal(new[] { "Sound: PlayOneShot menuClickClip" }, Lines());
     }
 

@@ -18,11 +18,10 @@ public abstract class SceneTest : IDisposable
     //Прежний вывод
     private readonly TextWriter m_out = Console.Out, m_error = Console.Error;
 
-    //Чистые настройки и громкость 1
+    //Чистые настройки
     protected SceneTest()
     {
         File.Delete("PlayerPrefs.txt");
-        AudioListener.volume = 1;
         Console.SetOut(m_output);
         Console.SetError(m_output);
     }
@@ -78,7 +77,6 @@ public abstract class SceneTest : IDisposable
         if (gameplay)
             UnityEngine.Object.Destroy(gameplay.gameObject);
         File.Delete("PlayerPrefs.txt");
-        AudioListener.volume = 1;
         Console.SetOut(m_out);
         Console.SetError(m_error);
     }

@@ -48,13 +48,6 @@ namespace UnityEngine
         }
     }
 
-    //Слушатель
-    public static class AudioListener
-    {
-        //Общая громкость
-        public static float volume = 1;
-    }
-
     //Настройки: строки key=value в файле рабочей папки
     public static class PlayerPrefs
     {
