@@ -17,8 +17,8 @@ public class MusicUpdater : MonoBehaviour
         if (toggle == null) return;
       
         // Registered before isOn is restored, so loading a different saved value also runs
-        // ToggleSound and applies it to MusicManager.
-        toggle.onValueChanged.AddListener(ToggleSound); //Добавление слушателя
+        // ToggleMusic and applies it to MusicManager.
+        toggle.onValueChanged.AddListener(ToggleMusic); //Добавление слушателя
         toggle.isOn = PlayerPrefsX.GetBool("musicOn", true); //выставление состояни звука в соотвествии с ранее установленными настройками
 
         // Added after the restore so that loading the saved state plays no click.
@@ -26,7 +26,7 @@ public class MusicUpdater : MonoBehaviour
     }
 
     //Метод вызываетя при изменения музыкальной галочки на экране
-    private void ToggleSound(bool isOn)
+    private void ToggleMusic(bool isOn)
     {
         PlayerPrefsX.SetBool("musicOn", isOn);
         SingletonPrefab<MusicManager>.Instance.UpdateMusicStatus();
