@@ -66,7 +66,7 @@ namespace UnityEngine.UI
                 UIVertex vertex = vertexList[i];
                 // The tint is multiplied into the existing vertex color. Example: with bottomY 0
                 // and topY 40, a vertex at y 10 gives t 0.25, a color 75% bottom and 25% top.
-                vertex.color = (Color)vertex.color * Color.Lerp(bottomColor, topColor, (vertex.position.y - bottomY) / height);
+                vertex.color = vertex.color * Color.Lerp(bottomColor, topColor, (vertex.position.y - bottomY) / height);
                 vertexList[i] = vertex;
             }
         }

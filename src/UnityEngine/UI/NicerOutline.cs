@@ -132,7 +132,7 @@ namespace UnityEngine.UI
             var text = GetComponent<Text>();
             var best = 1f;
             if (text && text.resizeTextForBestFit)
-                best = (float)text.cachedTextGenerator.fontSizeUsedForBestFit / (float)(text.resizeTextMaxSize - 1);
+                best = (float)text.cachedTextGenerator.fontSizeUsedForBestFit / (text.resizeTextMaxSize - 1);
             var x = effectDistance.x * best;
             var y = effectDistance.y * best;
 
